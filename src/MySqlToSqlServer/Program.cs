@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+using DatabaseConvert;
+
+namespace MySqlToSqlServer
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Visual styles must be enabled before the first form is created, so this runs ahead
+            // of Application.Run.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmConvert());
+        }
+    }
+}
