@@ -48,8 +48,12 @@ public class ConvertTests
         string bad = "insert into no_such_table_" + kind + " values (1)";
         Assert.ThrowsAny<Exception>(() => frmConvert.Execute(kind, conn, bad, null));
         Assert.Contains("错误SQL：" + bad, LogText());
-        DataSet failed = frmConvert.Query(kind, conn, "select * from no_such_table_" + kind);
-        Assert.True(failed.Tables.Count == 0 || failed.Tables[0].Rows.Count == 0);
+        // 失败的查询记入日志，且不留下表，免得读到一半的失败被当成没有行
+        foreach (string badQuery in new[] { "select * from no_such_table_" + kind, "select 1 / (id - 2) from helper_test order by id" })
+        {
+            Assert.Empty(frmConvert.Query(kind, conn, badQuery).Tables);
+            Assert.Contains("错误SQL：" + badQuery, LogText());
+        }
     }
 
     [Fact]

@@ -10,7 +10,7 @@ namespace DatabaseConvert
         /// </summary>
         public static void WriteLog(string sql, Exception e)
         {
-            StreamWriter sw;
+            StreamWriter sw = null;
             try
             {
                 string path = GetLogFile();
@@ -26,7 +26,8 @@ namespace DatabaseConvert
                 sw.Close();
             }
             catch { }
-            finally { }
+            // Closes the writer also when a write failed; a second failure is dropped as well.
+            finally { if (sw != null) try { sw.Dispose(); } catch { } }
         }
 
 
@@ -42,20 +43,22 @@ namespace DatabaseConvert
                 sw = File.AppendText(path);
             else
                 sw = File.CreateText(path);
-            sw.WriteLine(info);
-            sw.Close();
+            try { sw.WriteLine(info); }
+            finally { sw.Close(); }
         }
 
         private static string GetLogFile()
         {
             // Logs go under log\yyyy-MM beside the executable; a month folder is created on first
             // use.
-            string folderPath = AppDomain.CurrentDomain.BaseDirectory + "log\\" + DateTime.Now.ToString("yyyy-MM");
+            // The time is read once, so the folder and the file name agree across midnight.
+            DateTime now = DateTime.Now;
+            string folderPath = AppDomain.CurrentDomain.BaseDirectory + "log\\" + now.ToString("yyyy-MM");
             if (!Directory.Exists(folderPath))
                 Directory.CreateDirectory(folderPath);
             // One file per hour, for example 2024031509.txt holds everything logged from 09:00 to
             // 09:59.
-            string path = folderPath + "\\" + DateTime.Now.ToString("yyyyMMddHH") + ".txt";
+            string path = folderPath + "\\" + now.ToString("yyyyMMddHH") + ".txt";
             return path;
         }
     }

@@ -73,8 +73,7 @@ namespace DatabaseConvert
 
 
         /// <summary>
-        /// Errors are not rethrown: a failed query returns an empty DataSet, which looks the same
-        /// as a query with no rows.
+        /// Errors are logged, not rethrown: a failed query returns a DataSet without tables.
         /// </summary>
         public static DataSet Query(string connectionString, string sql)
         {
@@ -92,10 +91,12 @@ namespace DatabaseConvert
                 da.SelectCommand = cmd;
                 da.Fill(result);
             }
-            catch
+            catch (Exception e)
             {
-                // Clear drops rows filled before the error, so partial results are never returned.
-                result.Clear();
+                Common.WriteLog(sql, e);
+                // Reset drops tables and rows filled before the error, so partial results are never
+                // returned.
+                result.Reset();
             }
             finally
             {

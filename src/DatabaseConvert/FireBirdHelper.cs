@@ -71,8 +71,8 @@ namespace DatabaseConvert
         }
 
         /// <summary>
-        /// Returns an empty DataSet on any failure and writes nothing to the log, so callers cannot
-        /// tell a failure from no rows.
+        /// Logs any failure and returns a DataSet without tables, so callers can tell a failure
+        /// from no rows.
         /// </summary>
         public static DataSet Query_FireBird(string sql, string connectionString)
         {
@@ -90,11 +90,11 @@ namespace DatabaseConvert
                 da.SelectCommand = cmd;
                 da.Fill(result);
             }
-            catch
+            catch (Exception e)
             {
-                // Only rows are cleared; any tables the adapter already created stay in the
-                // DataSet.
-                result.Clear();
+                Common.WriteLog(sql, e);
+                // Tables the adapter already created are dropped with their rows.
+                result.Reset();
             }
             finally
             {

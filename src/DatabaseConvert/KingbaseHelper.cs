@@ -89,12 +89,12 @@ namespace DatabaseConvert
                 sqlDataAdapter.SelectCommand = sqlCommand;
                 sqlDataAdapter.Fill(ds);
             }
-            catch
+            catch (Exception ex)
             {
-                // Swallows the failure without logging it, so callers cannot tell a failed query
-                // from one that returned no rows. Tables filled before the error stay in the set
-                // with their rows cleared.
-                ds.Clear(); 
+                // Logs the failure and drops tables filled before the error, so callers can tell a
+                // failed query from one that returned no rows.
+                Common.WriteLog(sql, ex);
+                ds.Reset();
             }
             finally
             {
