@@ -58,8 +58,7 @@ namespace DatabaseConvert
                 Directory.CreateDirectory(folderPath);
             // One file per hour, for example 2024031509.txt holds everything logged from 09:00 to
             // 09:59.
-            string path = folderPath + "\\" + now.ToString("yyyyMMddHH") + ".txt";
-            return path;
+            return folderPath + "\\" + now.ToString("yyyyMMddHH") + ".txt";
         }
     }
 }
